@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CSFITSIO; // Add reference to "CSharpFITS_v1.1.dll"
 
 namespace AutoCal
 {
