@@ -361,8 +361,9 @@ namespace AutoCal
 			sInfo += "---------------------------\n\n";
 			
 			
-			// The coefficients start at zero. They are filled here only on the flipped branch.
-			LeastSqs = new double[4];
+			// Unflipped lists take the provisional transform of step 2; flipped ones are refitted
+			// below.
+			LeastSqs = Discrepancy;
 			if (bFlip) {
 				// Adding max and min X and subtracting each X mirrors the list inside its own
 				// range. For example, with min 10 and max 500, MaxMin is 510, so x = 10 becomes

@@ -147,7 +147,7 @@ namespace AutoCal
 
             // Applies the LeastSquares coefficients in the same order, keeping magnitude and ID.
             foreach (CStar i in _lstInput)
-                lstTemp.Add(new CStar(dA + i.X - dD * i.Y, dB + dC * i.Y + dD * i.X, i.M, i.ID));
+                lstTemp.Add(new CStar(dA + dC * i.X - dD * i.Y, dB + dC * i.Y + dD * i.X, i.M, i.ID));
 
             return lstTemp;
         }
