@@ -156,7 +156,7 @@ namespace AutoCal
                 // iCount equals the current list count here, because it is updated whenever the
                 // list shrinks.
                 dAveLogM = _lstMatch.Sum(i => i.LogM) / iCount;
-                dStdLogM = Math.Sqrt(_lstMatch.Sum(i => Math.Pow(i.LogM - dAveLogM, 2)));
+                dStdLogM = Math.Sqrt(_lstMatch.Sum(i => Math.Pow(i.LogM - dAveLogM, 2)) / iCount);
                 _lstMatch = _lstMatch.FindAll(i => Math.Abs(i.LogM - dAveLogM) <= dStdLogM * dFactor);
 
                 // Check if the matches are different 
