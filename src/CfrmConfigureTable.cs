@@ -78,6 +78,9 @@ namespace AutoCal
                     return;
                     }
 
+                // Each magnitude takes its error from the error column of the same name, or 0.
+                CField[] fErrors = lstMags.Select(m => lstFields.Find(f => f.Type == "Error" && f.Name == m.Name)).ToArray();
+
                 List<CStar> lstStars = new List<CStar>();
                 foreach (string sLine in sLines.Skip((int)nudSkip.Value))
                     {
@@ -87,13 +90,9 @@ namespace AutoCal
 
                     Utils.RA_DecToXY(Utils.RA_DecToSec_ArcSec(sFields[fRA.Number]), Utils.RA_DecToSec_ArcSec(sFields[fDec.Number]), out double dX, out double dY);
 
-                    // Each magnitude takes its error from the error column of the same name, or 0.
                     CStar.CMagnitude[] mags = new CStar.CMagnitude[lstMags.Count];
                     for (int i = 0; i < lstMags.Count; i++)
-                        {
-                        CField fError = lstFields.Find(f => f.Type == "Error" && f.Name == lstMags[i].Name);
-                        mags[i] = new CStar.CMagnitude(lstMags[i].Name, double.Parse(sFields[lstMags[i].Number]), fError == null ? 0 : double.Parse(sFields[fError.Number]));
-                        }
+                        mags[i] = new CStar.CMagnitude(lstMags[i].Name, double.Parse(sFields[lstMags[i].Number]), fErrors[i] == null ? 0 : double.Parse(sFields[fErrors[i].Number]));
 
                     lstStars.Add(new CStar(dX, dY, mags, fID == null ? (lstStars.Count + 1).ToString() : sFields[fID.Number]));
                     }
