@@ -139,7 +139,7 @@ namespace AutoCal
 
             try
                 {
-                for (int i = 0; iDiag < A.Rows; i++)
+                for (int i = 0; iDiag < A.Rows && i < A.Columns; i++)
                     {
                     max = 0;
                     col = i;
@@ -159,17 +159,16 @@ namespace AutoCal
 
                     if (max != 0)                                    //We can eliminate this whole column!
                         {
-                        // The target row is i, while the pivot row used afterwards is iDiag - 1.
-                        // The two match only while no column has been skipped.
-                        if (col != i)                              //Switch such that max is at Data[j,j], where j=0,1,..A.Rows
+                        // The pivot goes to row iDiag, the pivot row used afterwards; after a
+                        // skipped column that row lies above row i.
+                        if (col != iDiag)                          //Switch such that max is at Data[iDiag,i]
                             {
-                            CMatrix.ERO_Switch(A, col, i);
+                            CMatrix.ERO_Switch(A, col, iDiag);
                             }
                         iDiag++;                                         //Diagonal goes down one now.
                         
-                        // j is the row now holding the pivot. The eliminations use A.Data[j, i] as
-                        // the divisor, so that entry must be nonzero. max != 0 guarantees this
-                        // only when j == i.
+                        // j is the row now holding the pivot, A.Data[j, i] = max, the divisor of
+                        // the eliminations below.
                         int j=iDiag-1;
 
                        
@@ -260,10 +259,10 @@ namespace AutoCal
 
                     if (max != 0)                                    //We can eliminate this whole column!
                         {
-                        if (col != i)                              //Switch such that max is at Data[j,j], where j=0,1,..A.Rows
+                        if (col != iDiag)                          //Switch such that max is at Data[iDiag,i]
                             {
-                            CMatrix.ERO_Switch(A, col, i);
-                            CMatrix.ERO_Switch(I, col, i);
+                            CMatrix.ERO_Switch(A, col, iDiag);
+                            CMatrix.ERO_Switch(I, col, iDiag);
                             }
                         iDiag++;                                         //Diagonal goes down one now.   
 

@@ -47,6 +47,17 @@ namespace AutoCal.Tests
         }
 
         [Fact]
+        public void GaussJordanPivotsBelowASkippedColumnAndStopsAtTheLastColumn()
+        {
+            // Column 0 is all zero, so the pivot of column 1 goes to row 0.
+            CMatrix a = CMatrix.GaussJordan(new CMatrix(new double[,] { { 0, 0, 2 }, { 0, 3, 4 } }));
+            Assert.Equal(new double[,] { { 0, 1, 0 }, { 0, 0, 1 } }, a.Data);
+            // Rank 1: the second row reduces to zeros.
+            a = CMatrix.GaussJordan(new CMatrix(new double[,] { { 1, 2 }, { 2, 4 } }));
+            Assert.Equal(new double[,] { { 1, 2 }, { 0, 0 } }, a.Data);
+        }
+
+        [Fact]
         public void TrimVotesKeepsHalfTheTopCountOrCannotMatch()
         {
             CStar s = Stars(1, 3)[0];
