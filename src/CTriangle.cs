@@ -187,11 +187,16 @@ namespace AutoCal
                             // 's'.
                             tmpTriangle.Orientation = crossproduct > 0 ? 'c' : crossproduct < 0 ? 'a' : 's'; //cross products in 2D (note *-1). Turn is clockwise or anticlockwise.
 
-                            //cosine value of the angle at V1 found from the dot product
-                            tmpTriangle.CosV1 = ((ac * ac) + (ab * ab) - (bc * bc)) / (2 * ab * ac);
+                            // V1V2 is the shortest side and V1V3 the longest, whichever input star V1 is.
+                            double dShort = Utils.StarDistance(tmpTriangle.V1, tmpTriangle.V2);
+                            double dLong = Utils.StarDistance(tmpTriangle.V1, tmpTriangle.V3);
+                            double dOpposite = Utils.StarDistance(tmpTriangle.V2, tmpTriangle.V3);
+
+                            //cosine value of the angle at V1 found from the cosine rule
+                            tmpTriangle.CosV1 = ((dLong * dLong) + (dShort * dShort) - (dOpposite * dOpposite)) / (2 * dShort * dLong);
 
                             //tolerance values, using formulation
-                            double dVar = (1d / ac / ac) - (tmpTriangle.CosV1 / ac / ab) + (1d / ab / ab);
+                            double dVar = (1d / dLong / dLong) - (tmpTriangle.CosV1 / dLong / dShort) + (1d / dShort / dShort);
 
                             // The ratio tolerance grows with the ratio itself and with dE. A side
                             // of zero length, from two stars at the same point, makes dVar

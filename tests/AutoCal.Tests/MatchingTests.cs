@@ -47,6 +47,19 @@ namespace AutoCal.Tests
         }
 
         [Fact]
+        public void TriangleCosineIsTakenAtTheVertexOfItsShortestAndLongestSides()
+        {
+            // Sides 3, 4, 5: V1 is B, where the sides 3 and 5 meet, whichever star comes first.
+            List<CStar> abc = new[] { new CStar(0, 0, null, "A"), new CStar(3, 0, null, "B"), new CStar(0, 4, null, "C") }.ToList();
+            foreach (List<CStar> order in new[] { abc, Enumerable.Reverse(abc).ToList() })
+            {
+                CTriangle t = CTriangle.GenerateTriangles(order).Single();
+                Assert.Equal(new[] { "B", "A", "C" }, new[] { t.V1.ID, t.V2.ID, t.V3.ID });
+                Assert.Equal(0.6, t.CosV1, 12);
+            }
+        }
+
+        [Fact]
         public void GaussJordanPivotsBelowASkippedColumnAndStopsAtTheLastColumn()
         {
             // Column 0 is all zero, so the pivot of column 1 goes to row 0.
