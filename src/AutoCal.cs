@@ -280,8 +280,9 @@ namespace AutoCal
             // Initialise 'cleared' panel
             Panel pnlLoc = new Panel();
             pnlLoc.Parent = _frm;
-            // Zoom layout keeps the image's aspect ratio when the bitmap is fitted to the panel.
-            pnlLoc.BackgroundImageLayout = ImageLayout.Zoom;
+            // Stretch layout fills the panel with the bitmap, as DisplayFits does, so star
+            // positions plotted on it land on their stars.
+            pnlLoc.BackgroundImageLayout = ImageLayout.Stretch;
 
             // Apply given panel dimensions and position to 'cleared' panel
             pnlLoc.Size = sz;

@@ -117,9 +117,9 @@ namespace AutoCal
 
             // Field height in arcseconds: 1000 px at 1.5 arcsec/px gives 1500 arcsec.
             FOW_Dec = HeightPx * PlateScale;
-            // RA spacing widens by 1/cos(Dec), and 15 arcsec equal one second of time. At Dec 60
-            // deg, 1500 / 0.5 / 15 = 200 s.
-            FOW_RA = (FOW_Dec / Math.Cos((DecAngle * Math.PI) / 180)) / 15;
+            // The field width, likewise, widens in RA by 1/cos(Dec), and 15 arcsec equal one second
+            // of time. 1000 px at Dec 60 deg: 1500 / 0.5 / 15 = 200 s.
+            FOW_RA = ((WidthPx * PlateScale) / Math.Cos((DecAngle * Math.PI) / 180)) / 15;
 
             Data = data;
         }
@@ -140,6 +140,7 @@ namespace AutoCal
             #region Convert Data from Array to List
 
             List<float> FitsValues2 = new List<float>();
+            float fMin = 0, fMax = 255;
 
             int i;
             for (i = 0; i < data1.Length; i++)
@@ -150,6 +151,8 @@ namespace AutoCal
                 {
                     float uint16Val = (float)value;
                     FitsValues2.Add(uint16Val);
+                    if (value < fMin) fMin = value;
+                    if (value > fMax) fMax = value;
                 }
             }
 
@@ -157,11 +160,12 @@ namespace AutoCal
 
             #region Convert List to Image
             // Width counts rows and Height counts values per row, so the bitmap is built as
-            // (Height, Width) to make one row of data one bitmap row.
+            // (Height, Width) to make one row of data one bitmap row, and Height is the image's
+            // display width.
             int Width = data1.Length;
             int Height = (data2.GetValue(0) as float[]).Length;
-            CfrmMain.CurrentFITS.DisplayWidth = Width;
-            CfrmMain.CurrentFITS.DisplayHeight = Height;
+            CfrmMain.CurrentFITS.DisplayWidth = Height;
+            CfrmMain.CurrentFITS.DisplayHeight = Width;
 
             Bitmap bitmapimg = new Bitmap(Height, Width,
                      System.Drawing.Imaging.PixelFormat.Format32bppRgb);
@@ -177,9 +181,9 @@ namespace AutoCal
             foreach (float FITSvalue in FitsValues2)
             {
                 float pixelTemp = (float)FITSvalue;
-                // The float goes straight to a byte with no scaling, so pixel values are used as
-                // grey levels as they stand.
-                byte pixelVal = (byte)(pixelTemp);
+                // Values within 0-255 are used as grey levels as they stand; an image that goes
+                // beyond that range is scaled linearly into it, so 16-bit data does not wrap.
+                byte pixelVal = (byte)((pixelTemp - fMin) * 255 / (fMax - fMin));
 
                 // GDI+ stores 32 bpp pixels as blue, green, red, then the fourth byte; setting all
                 // three colour bytes the same gives grey.

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using AutoCal;
 using Xunit;
@@ -51,6 +52,22 @@ namespace AutoCal.Tests
                 Assert.Equal(128, fits.Bmp.Width);
                 Assert.NotNull(Ui.Find<Panel>(frm, "pnlImage").BackgroundImage);
                 Assert.True(Ui.Find<Button>(frm, "btnImportCat").Enabled);
+
+                // A 40 x 20 image whose rows climb to 975: the grey levels rise with no wrap past
+                // 255, and the display is as wide as the image.
+                string sPath = Path.Combine(Path.GetTempPath(), "autocal-ramp.fits");
+                List<byte> bytes = Encoding.ASCII.GetBytes(string.Concat(new[] { "SIMPLE  = T", "BITPIX  = -32", "NAXIS   = 2", "NAXIS1  = 40",
+                    "NAXIS2  = 20", "RA      = '10:00:00'", "DEC     = '+20:00:00'", "END" }.Select(c => c.PadRight(80))).PadRight(2880)).ToList();
+                for (int i = 0; i < 800; i++)
+                    bytes.AddRange(Enumerable.Reverse(BitConverter.GetBytes(25f * (i % 40))));
+                File.WriteAllBytes(sPath, bytes.Concat(new byte[2880 - bytes.Count % 2880]).ToArray());
+                Ui.Answer("Open", sPath);
+                Ui.Answer("Plate Scale", "1.5");
+                Ui.Click(frm, "btnLoadFits");
+                Assert.Equal(new[] { 40, 20 }, new[] { CfrmMain.CurrentFITS.DisplayWidth, CfrmMain.CurrentFITS.DisplayHeight });
+                int[] grey = Enumerable.Range(0, 40).Select(x => (int)CfrmMain.CurrentFITS.Bmp.GetPixel(x, 5).R).ToArray();
+                Assert.Equal(grey.OrderBy(g => g), grey);
+                Assert.Equal(255, grey[39]);
             });
         }
 
@@ -178,6 +195,13 @@ namespace AutoCal.Tests
 
         [Fact]
         public void SaveImageWritesThePanelAsShown()
+
+                // The image fills the panel as the lists are mapped onto it: frame star 3, at
+                // (8.499, 56.037), shows bright where its marker goes.
+                Ui.Find<CheckBox>(frm, "chkCat1").Checked = false;
+                Ui.Click(frm, "btnReplot");
+                Bitmap shot = Screen(frm.pnlGraph);
+                Assert.True(shot.GetPixel((int)(8.499 * shot.Width / 128), (int)(shot.Height - 56.037 * shot.Height / 128)).R > 100);
         {
             Ui.Run(() =>
             {
