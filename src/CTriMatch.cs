@@ -59,8 +59,8 @@ namespace AutoCal
                         );
 
             // The candidate window uses the largest tolerances in each list, so it never excludes
-            // a pair that the per-pair test would accept. Throws if either list is empty.
-            dC = Math.Pow(_lstCoo.Max(i => i.ToleranceRatio), 2) + Math.Pow(_lstCat.Max(i => i.ToleranceRatio), 2);
+            // a pair that the per-pair test would accept. An empty list gives no matches.
+            dC = Math.Pow(_lstCoo.Select(i => i.ToleranceRatio).DefaultIfEmpty().Max(), 2) + Math.Pow(_lstCat.Select(i => i.ToleranceRatio).DefaultIfEmpty().Max(), 2);
 
             foreach (CTriangle triA in _lstCoo)
             {

@@ -72,9 +72,9 @@ namespace AutoCal
         /// <returns></returns>
         public static bool TryTrimVotes(ref List<CVote> _lstVotes)
         {
-            // Expects a non-empty list sorted by votes, highest first, as VoteForMatches returns;
-            // an empty list throws ArgumentOutOfRangeException.
-            int iMaxVotes = _lstVotes[0].NumVotes;
+            // Expects a list sorted by votes, highest first, as VoteForMatches returns; an empty
+            // list counts as no votes.
+            int iMaxVotes = _lstVotes.Count > 0 ? _lstVotes[0].NumVotes : 0;
             // If no pair got two votes, the list is left as it is and false is returned.
             if (iMaxVotes < 2)
                 return false;

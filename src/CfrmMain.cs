@@ -127,7 +127,9 @@ namespace AutoCal
             private void btnAutoCal_Click(object sender, EventArgs e)
                 {
                 CfrmResults frmResults = new CfrmResults(Target, cboMag.SelectedIndex, CooList, CatList, CurrentFITS, dlgSave);
-                frmResults.Show();
+                // A run that could not match disposes its window.
+                if (!frmResults.IsDisposed)
+                    frmResults.Show();
                 }
 
             void UpdateAutoCal()

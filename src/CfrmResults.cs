@@ -212,12 +212,12 @@ namespace AutoCal
 			CatList.Data.Sort(((i, j) => i.M[iMagIndex].MagValue.CompareTo(j.M[iMagIndex].MagValue)));
 			
 			sInfo += "* Trimming lists\n";
-			// GetRange throws if the sorted list holds fewer stars than Globals.TrimCoo. The same
-			// applies to the catalogue with Globals.TrimCat.
-			TrimmedCoo = new CStarList(CooList.Data.GetRange(0, Globals.TrimCoo), "TrimmedCoo", 1);
+			// A list with fewer stars than Globals.TrimCoo (Globals.TrimCat for the catalogue) is
+			// kept whole.
+			TrimmedCoo = new CStarList(CooList.Data.GetRange(0, Math.Min(Globals.TrimCoo, CooList.Data.Count)), "TrimmedCoo", 1);
 			// The trimmed frame list keeps one magnitude slot, while the catalogue keeps all of
 			// its magnitudes.
-			TrimmedCat = new CStarList(CatList.Data.GetRange(0, Globals.TrimCat), "TrimmedCat", CatList.NumOfMags);
+			TrimmedCat = new CStarList(CatList.Data.GetRange(0, Math.Min(Globals.TrimCat, CatList.Data.Count)), "TrimmedCat", CatList.NumOfMags);
 			
 			Utils.AveStDevMag(TrimmedCoo.Data, 0, out Mu, out Sigma);
 			sInfo += "  Frame List: " + TrimmedCoo.Data.Count + " stars\n";
@@ -266,16 +266,16 @@ namespace AutoCal
 			sInfo += "* Voting for matching stars\n";
 			Votes = CVote.VoteForMatches(Matches); // List of votes for each matching star
 			sInfo += "  " + Votes.Count + " matches voted for\n";
-			// Max and Min throw on an empty sequence, so at least one vote is needed to reach this
-			// line.
-			sInfo += "  maximum votes: " + Votes.Max(i => i.NumVotes) + " minimum votes: " + Votes.Min(i => i.NumVotes) + "\n\n";
+			// With no votes, both show 0.
+			sInfo += "  maximum votes: " + Votes.Select(i => i.NumVotes).DefaultIfEmpty().Max() + " minimum votes: " + Votes.Select(i => i.NumVotes).DefaultIfEmpty().Min() + "\n\n";
 			
 			sInfo += "* Discarding spurious matches\n";
-			// On failure the method returns here, so every list from CooList4 and CatList4 onward
-			// stays unassigned and the graph gets no data.
+			// On failure the method returns here and the form is disposed, so the main window does
+			// not show it; every list from CooList4 and CatList4 onward stays unassigned.
 			if (!CVote.TryTrimVotes(ref Votes)) {
 				MessageBox.Show("Could not match coordinate file to catalogue query. Process terminated.",
 				                "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Dispose();
 				return;
 			}
 			sInfo += "  " + Votes.Count + " matches remaining\n";
@@ -415,7 +415,13 @@ namespace AutoCal
 			
 			sInfo += "  " + Matches_I_Hope.Count + " matches found\n";
 			
-			// Average throws on an empty sequence, so this needs at least one match.
+			// With no match within the limit, the run stops as it does when the votes fail.
+			if (Matches_I_Hope.Count == 0) {
+				MessageBox.Show("Could not match coordinate file to catalogue query. Process terminated.",
+				                "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Dispose();
+				return;
+			}
 			sInfo += "  Average matching distance: " + Matches_I_Hope.Average(i => Utils.StarDistance(CooList.Data[i[0]], TransformedCat[i[1]])).ToString("F2") + "\n\n";
 			
 			rtbInfo.Text = sInfo;
@@ -477,6 +483,12 @@ namespace AutoCal
 			Matches_I_Hope = Utils.MatchStars(CooList.Data, TransformedCat, Globals.MaxSeparation);
 			sInfo += "  " + Matches_I_Hope.Count + " matches found\n";
 			
+			if (Matches_I_Hope.Count == 0) {
+				MessageBox.Show("Could not match coordinate file to catalogue query. Process terminated.",
+				                "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				Dispose();
+				return;
+			}
 			sInfo += "  Average matching distance: " + Matches_I_Hope.Average(i => Utils.StarDistance(CooList.Data[i[0]], TransformedCat[i[1]])).ToString("F2") + "\n\n";
 			
 			rtbInfo.Text = sInfo;

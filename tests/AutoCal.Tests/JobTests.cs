@@ -142,6 +142,25 @@ namespace AutoCal.Tests
             });
         }
 
+        [Fact]
+        public void AutoCalibrationThatCannotMatchStopsWithAMessage()
+        {
+            Ui.Run(() =>
+            {
+                // Two catalogue stars, fewer than the 25 that the lists are trimmed to: no triangle,
+                // so no match and no vote.
+                string sPath = Path.Combine(Path.GetTempPath(), "autocal-nomatch.txt");
+                File.WriteAllLines(sPath, File.ReadAllLines(Ui.Data("few.txt")).Take(3));
+                CfrmMain frm = Ui.LoadFits();
+                Ui.LoadCoordinates(frm);
+                Ui.ImportCatalogue(frm, sPath, 3, "ID", "RA", "Dec", "Magnitude V", "Error V", "Magnitude B");
+                Ui.ClickImage(frm, 42.860, 22.102);
+                Ui.Answer("ERROR", null, "OK");
+                Ui.Click(frm, "btnAutoCal");
+                Assert.Empty(Application.OpenForms.OfType<CfrmResults>());
+            });
+        }
+
         static int CountColour(Bitmap _bmp, Color _c)
         {
             int n = 0;
