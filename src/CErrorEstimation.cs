@@ -21,8 +21,10 @@ namespace AutoCal
 
             int iN = lstGraph.Count;
             // Two degrees of freedom go to the slope and intercept, so fewer than three selected
-            // points leaves iDF at zero or below.
+            // points leave none for an error estimate.
             int iDF = iN - 2;
+            if (iDF < 1)
+                return double.NaN;
             double dT = 0;
             // Fills the static matrices that line 37 reads.
             GenerateMatrices(lstGraph, _dTargetMag);

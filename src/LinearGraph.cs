@@ -416,9 +416,10 @@ namespace AutoCal
         private void getRanges()
         {
             // Ranges come from dataPoints, not the filtered copies. With ScaleSelected, only the
-            // Selected flag counts, whether or not a point is plotted.
+            // Selected flag counts, whether or not a point is plotted; with nothing selected, the
+            // plotted points give the ranges.
             List<CGraphData> li = new List<CGraphData>();
-            if (!ScaleSelected)
+            if (!ScaleSelected || !dataPoints.Exists(i => i.Selected))
                 li = dataPoints.FindAll(i => i.Plotted);
             else
                 li = dataPoints.FindAll(i => i.Selected);
@@ -540,7 +541,8 @@ namespace AutoCal
 
             // These are the four crossings of the fit line with the plot edges. The fit value at
             // iMaxX lands on the left edge and the value at iMinX on the right because of the
-            // mirror. The first two crossings inside the plot become the endpoints.
+            // mirror. The first two crossings inside the plot become the endpoints. With no fit
+            // (fewer than two selected pairs) there are none, and no line is drawn.
             List<Point> li = new List<Point>();
             if (RHS_horz >= iTopBorder && RHS_horz <= Height - iBottomBorder)
                 li.Add(new Point(iLeftBorder, RHS_horz));
@@ -550,8 +552,8 @@ namespace AutoCal
                 li.Add(new Point(RHS_vert, Height - iBottomBorder));
             if (LHS_vert > iLeftBorder && LHS_vert < Width - iRightBorder)
                 li.Add(new Point(LHS_vert, iTopBorder));
-            lineStart = li[0];
-            lineEnd = li[1];
+            lineStart = li.Count > 1 ? li[0] : Point.Empty;
+            lineEnd = li.Count > 1 ? li[1] : Point.Empty;
         }
 
         /// <summary>
@@ -854,14 +856,15 @@ namespace AutoCal
             double dSSE = 0;
             double dSStot = 0;
             List<CGraphData> li = dataPoints.FindAll(i => i.Selected);
-            double ave = li.Average(i => i.Y);
+            double ave = li.Select(i => i.Y).DefaultIfEmpty().Average();
 
             foreach (CGraphData dg in li)
             {
                 dSSE += (Math.Pow(dg.Y - (dg.X * dSlope + dIntercept),2));
                 dSStot += ((dg.Y - ave)*(dg.Y - ave));
             }
-            // 1 - SSE/SStot. For example, SSE 0.2 with SStot 4.0 gives 0.95.
+            // 1 - SSE/SStot. For example, SSE 0.2 with SStot 4.0 gives 0.95; with nothing
+            // selected, 0/0 gives NaN.
             dRsq = 1 - (dSSE / dSStot);
         }
 

@@ -353,8 +353,8 @@ namespace AutoCal
 
             lstTempResidual = _lstInput.FindAll(i => i.Selected);
             // Uses absolute residuals, so the result is the mean absolute deviation from the line
-            // and the spread around that mean. It throws when nothing is selected.
-            dAve = lstTempResidual.Average(i => Math.Abs(i.Y - _dSlope * i.X - _dIntercept));
+            // and the spread around that mean. Both are NaN when nothing is selected.
+            dAve = lstTempResidual.Select(i => Math.Abs(i.Y - _dSlope * i.X - _dIntercept)).DefaultIfEmpty(double.NaN).Average();
             dStDev = 0;
 
             foreach (CGraphData i in lstTempResidual)

@@ -195,6 +195,13 @@ namespace AutoCal.Tests
                 Ui.Click(frm, "btnReplot");
                 Assert.True(CountColour(Screen(frm.pnlGraph), Color.Red) > 100);
                 Assert.Equal(0, CountColour(Screen(frm.pnlGraph), Color.Yellow));
+
+                // The image fills the panel as the lists are mapped onto it: frame star 3, at
+                // (8.499, 56.037), shows bright where its marker goes.
+                Ui.Find<CheckBox>(frm, "chkCat1").Checked = false;
+                Ui.Click(frm, "btnReplot");
+                Bitmap shot = Screen(frm.pnlGraph);
+                Assert.True(shot.GetPixel((int)(8.499 * shot.Width / 128), (int)(shot.Height - 56.037 * shot.Height / 128)).R > 100);
             });
         }
 
@@ -214,13 +221,6 @@ namespace AutoCal.Tests
 
         [Fact]
         public void SaveImageWritesThePanelAsShown()
-
-                // The image fills the panel as the lists are mapped onto it: frame star 3, at
-                // (8.499, 56.037), shows bright where its marker goes.
-                Ui.Find<CheckBox>(frm, "chkCat1").Checked = false;
-                Ui.Click(frm, "btnReplot");
-                Bitmap shot = Screen(frm.pnlGraph);
-                Assert.True(shot.GetPixel((int)(8.499 * shot.Width / 128), (int)(shot.Height - 56.037 * shot.Height / 128)).R > 100);
         {
             Ui.Run(() =>
             {
@@ -236,6 +236,12 @@ namespace AutoCal.Tests
                     Assert.True(CountColour(bmp, Color.Red) > 100);
                 }
             });
+        }
+
+        static void Drag(LinearGraph _graph, Point _from, Point _to)
+        {
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_graph, new object[] { new MouseEventArgs(MouseButtons.Left, 1, _from.X, _from.Y, 0) });
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_graph, new object[] { new MouseEventArgs(MouseButtons.Left, 1, _to.X, _to.Y, 0) });
         }
 
         [Fact]
@@ -261,10 +267,7 @@ namespace AutoCal.Tests
                     {
                         // The graph is mirrored: x = -12..-6 runs right to left, y = 13..19 top to bottom.
                         Point p = new Point((int)(graph.Width - 20 - 3 * (graph.Width - 70) / 6.0), (int)(60 + 3.8 * (graph.Height - 110) / 6.0));
-                        MethodInfo down = typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance);
-                        MethodInfo up = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
-                        down.Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
-                        up.Invoke(graph, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+                        Drag(graph, p, p);
                     }
                     else
                         Ui.Click(frm, "btnRemoveSigma");
@@ -276,6 +279,19 @@ namespace AutoCal.Tests
                     Assert.Equal("16.00 ± 0.00", Ui.Find<Label>(frm, "lblTargetM").Text);
                     frm.Dispose();
                 }
+
+                // A drag over the whole graph, scaled to the selected pairs, leaves none selected:
+                // no fit, no line, no error, and the plotted pairs give the scale.
+                data.ForEach(p => p.Selected = true);
+                CfrmRevisePlot frmNone = CfrmResults.frmEdit = new CfrmRevisePlot(data, 0.1, 0.2, 16.2, 0.3);
+                frmNone.Show();
+                CheckBox chkScale = Ui.Find<CheckBox>(frmNone, "chkScaleSelected");
+                chkScale.Checked = true;
+                LinearGraph graphNone = Ui.Find<LinearGraph>(frmNone, "ctrGraph");
+                Drag(graphNone, new Point(1, 1), new Point(graphNone.Width - 1, graphNone.Height - 1));
+                chkScale.Checked = false;
+                Assert.Equal(0, data.Count(d => d.Selected));
+                Assert.Equal("NaN ± NaN", Ui.Find<Label>(frmNone, "lblTargetM").Text);
                 CfrmResults.frmEdit = null;
             });
         }
