@@ -263,7 +263,7 @@ namespace AutoCal
         }
 
         /// <summary>
-        /// Gets or sets the calibrated magnitude
+        /// Gets the calibrated magnitude, which follows from the fit; an assignment changes nothing
         /// </summary>
         public double CalibratedMag
         {
@@ -275,7 +275,6 @@ namespace AutoCal
             }
             set
             {
-                CalibratedMag = value;
             }
         }
 
