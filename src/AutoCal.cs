@@ -228,6 +228,7 @@ namespace AutoCal
 
                     Application.DoEvents();
                 }
+                bsh.Dispose();
             }
             finally
             {
@@ -600,6 +601,7 @@ namespace AutoCal
                 // frame before drawing.
                 pt_PosSlopeLine_End.X = pt_PosSlopeLine_End.X + 1; pt_PosSlopeLine_Start.Y = pt_PosSlopeLine_Start.Y - 1;
                 g.DrawLine(Pens.Black, pt_PosSlopeLine_Start, pt_PosSlopeLine_End);
+                fnt_normal.Dispose(); fnt_large.Dispose(); fnt_dashtext.Dispose(); fnt_title.Dispose();
             }
             finally
             {

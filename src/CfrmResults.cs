@@ -337,10 +337,10 @@ namespace AutoCal
 			Discrepancy = Utils.LeastSquares(MatchedStars1, MatchedStars2); // Frame and catalogue
 			
 			// Items 2 and 3 of the result act as a·cos and a·sin of the scaled rotation. For
-			// example, 0.8 and 0.6 give magnification 1.000 and rotation 36.870°. Atan returns
-			// only -90° to +90°, so rotations past a right angle are shown folded into that range.
+			// example, 0.8 and 0.6 give magnification 1.000 and rotation 36.870°; Atan2 gives the
+			// full -180° to +180°.
 			sInfo += "  Magnification: " + (Math.Sqrt(Discrepancy[2] * Discrepancy[2] + Discrepancy[3] * Discrepancy[3])).ToString("F3") + "\n";
-			sInfo += "  Rotation: " + (Math.Atan(Discrepancy[3] / Discrepancy[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
+			sInfo += "  Rotation: " + (Math.Atan2(Discrepancy[3], Discrepancy[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
 			
 			sInfo += "* Transforming trimmed catalogue list to frame coordinate system\n\n";
 			
@@ -460,7 +460,7 @@ namespace AutoCal
 			LeastSqs = Utils.LeastSquares(Cat_Matched, Coo_Matched);  // Frame and catalogue
 			
 			sInfo += "  Magnification: " + (Math.Sqrt(LeastSqs[2] * LeastSqs[2] + LeastSqs[3] * LeastSqs[3])).ToString("F3") + "\n";
-			sInfo += "  Rotation: " + (Math.Atan(LeastSqs[3] / LeastSqs[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
+			sInfo += "  Rotation: " + (Math.Atan2(LeastSqs[3], LeastSqs[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
 			
 			rtbInfo.Text = sInfo;
 			
@@ -703,6 +703,7 @@ namespace AutoCal
 			if (dlgSave.ShowDialog() == DialogResult.OK) {
 				bmp.Save(dlgSave.FileName);
 			}
+			bmp.Dispose();
 		}
 		
 		private void btnNew_Click(object sender, EventArgs e)

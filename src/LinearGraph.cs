@@ -313,6 +313,9 @@ namespace AutoCal
         {
             if (disposing && components != null)
                 components.Dispose();
+            if (disposing)
+                foreach (Font f in new[] { fGeneral, fLabel, fSub, fTitle })
+                    f.Dispose();
             base.Dispose(disposing);
         }
 
@@ -622,7 +625,8 @@ namespace AutoCal
                 {
                     // The selection rectangle is drawn last, in raw mouse coordinates, so it sits
                     // above everything else.
-                    e.Graphics.FillRectangle(new SolidBrush(SelectColour), selectStart.X, selectStart.Y,selectEnd.X - selectStart.X, selectEnd.Y - selectStart.Y);
+                    using (SolidBrush bsh = new SolidBrush(SelectColour))
+                        e.Graphics.FillRectangle(bsh, selectStart.X, selectStart.Y,selectEnd.X - selectStart.X, selectEnd.Y - selectStart.Y);
                 }
             }
             base.OnPaint(e);
@@ -651,7 +655,8 @@ namespace AutoCal
         { 
             e.Graphics.ResetTransform();
             // lineStart and lineEnd are already screen points, so the line is drawn untransformed.
-            e.Graphics.DrawLine(new Pen(LineColour), lineStart, lineEnd);
+            using (Pen pen = new Pen(LineColour))
+                e.Graphics.DrawLine(pen, lineStart, lineEnd);
         }
 
         private void DrawAxisMarkers(PaintEventArgs e)

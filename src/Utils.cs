@@ -47,7 +47,9 @@ namespace AutoCal
             }
             else
             {
-                // Zero-padded form, for example 01:02:05.5.
+                // Zero-padded form, for example 01:02:05.5. Rounding to the tenth first carries
+                // 59.97 s into the next minute rather than printing 60.0.
+                _dInput = Math.Round(_dInput, 1);
                 sSpltString[0] = ((int)(_dInput / 3600.0)).ToString("00");
                 sSpltString[1] = ((int)(_dInput - int.Parse(sSpltString[0]) * 3600) / 60).ToString("00");
                 sSpltString[2] = (_dInput - 3600 * int.Parse(sSpltString[0]) - 60 * int.Parse(sSpltString[1])).ToString("00.0");
