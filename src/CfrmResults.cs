@@ -75,9 +75,6 @@ namespace AutoCal
 			// Statistics
 			double Mu, Sigma;
 			
-			// Star list for cycling
-			CStar s;
-			
 			// Output
 			CStarList Output;
 			
@@ -150,12 +147,10 @@ namespace AutoCal
 			CooList1 = new List<CStar>();
 			CatList1 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in CooList.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in CooList.Data) {
 				CooList1.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in CatList.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in CatList.Data) {
 				CatList1.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -171,8 +166,7 @@ namespace AutoCal
 			CatList = new CStarList(Output.Data, Output.Name, Output.NumOfMags);
 			
 			List<CStar> FlippedCat = new List<CStar>();
-			foreach (CStar s_loopVariable in CatList.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in CatList.Data) {
 				FlippedCat.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -193,12 +187,10 @@ namespace AutoCal
 			CooList2 = new List<CStar>();
 			CatList2 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in CooList.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in CooList.Data) {
 				CooList2.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in CatList.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in CatList.Data) {
 				CatList2.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -232,12 +224,10 @@ namespace AutoCal
 			CooList3 = new List<CStar>();
 			CatList3 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in TrimmedCoo.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in TrimmedCoo.Data) {
 				CooList3.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in TrimmedCat.Data) {
-				s = s_loopVariable;
+			foreach (CStar s in TrimmedCat.Data) {
 				CatList3.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -303,12 +293,10 @@ namespace AutoCal
 			CooList4 = new List<CStar>();
 			CatList4 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in MatchedStars1) {
-				s = s_loopVariable;
+			foreach (CStar s in MatchedStars1) {
 				CooList4.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in MatchedStars2) {
-				s = s_loopVariable;
+			foreach (CStar s in MatchedStars2) {
 				CatList4.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -317,8 +305,7 @@ namespace AutoCal
 				// the catalogue's range.
 				double tMaxMin = CooList.Data.Max(i => i.X) + CooList.Data.Min(i => i.X);
 				
-				foreach (CStar s_loopVariable in MatchedStars2) {
-					s = s_loopVariable;
+				foreach (CStar s in MatchedStars2) {
 					// This changes X on the stars the votes refer to, not on copies. CatList4 was
 					// copied just before, so it keeps the unflipped positions.
 					s.X = tMaxMin - s.X;
@@ -327,8 +314,7 @@ namespace AutoCal
 				sInfo += "* Flipping the catalogue stars in the x direction\n\n";
 				
 				CatList5 = new List<CStar>();
-				foreach (CStar s_loopVariable in MatchedStars2) {
-					s = s_loopVariable;
+				foreach (CStar s in MatchedStars2) {
 					CatList5.Add(new CStar(s.X, s.Y, s.M, s.ID));
 				}
 			}
@@ -347,8 +333,7 @@ namespace AutoCal
 			TransformedTrimmedCat = Utils.Transform(MatchedStars2, Discrepancy);
 			
 			CatList6 = new List<CStar>();
-			foreach (CStar s_loopVariable in TransformedTrimmedCat) {
-				s = s_loopVariable;
+			foreach (CStar s in TransformedTrimmedCat) {
 				CatList6.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -381,13 +366,11 @@ namespace AutoCal
 				rtbInfo.Text = sInfo;
 				
 				CatList7 = new List<CStar>();
-				foreach (CStar s_loopVariable in CatList.Data) {
-					s = s_loopVariable;
+				foreach (CStar s in CatList.Data) {
 					CatList7.Add(new CStar(s.X, s.Y, s.M, s.ID));
 				}
 				
-				foreach (CStar s_loopVariable in CatList4) { // For matching IDs in the flipped frame
-					s = s_loopVariable;
+				foreach (CStar s in CatList4) { // For matching IDs in the flipped frame
 					// Stars are found by ID in the flipped catalogue so the fit pairs each trimmed
 					// match with its flipped position.
 					Cat.Add(CatList7.Find(i => i.ID == s.ID));
@@ -401,8 +384,7 @@ namespace AutoCal
 			TransformedCat = Utils.Transform(CatList.Data, LeastSqs);
 			
 			CatList8 = new List<CStar>();
-			foreach (CStar s_loopVariable in TransformedCat) {
-				s = s_loopVariable;
+			foreach (CStar s in TransformedCat) {
 				CatList8.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -432,9 +414,7 @@ namespace AutoCal
 			Coo_Matched = new List<CStar>();
 			Cat_Matched = new List<CStar>();
 			
-			foreach (int[] i_loopVariable in Matches_I_Hope) {
-				int[] i = i_loopVariable;
-				
+			foreach (int[] i in Matches_I_Hope) {
 				// By content, Cat_Matched gets the frame star and Coo_Matched the transformed
 				// catalogue star. The least-squares call at 1135 therefore receives them in
 				// frame-then-catalogue order.
@@ -445,12 +425,10 @@ namespace AutoCal
 			CooList9 = new List<CStar>();
 			CatList9 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in Cat_Matched) {
-				s = s_loopVariable;
+			foreach (CStar s in Cat_Matched) {
 				CooList9.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in Coo_Matched) {
-				s = s_loopVariable;
+			foreach (CStar s in Coo_Matched) {
 				CatList9.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -472,8 +450,7 @@ namespace AutoCal
 			TransformedCat = Utils.Transform(TransformedCat, LeastSqs);
 			
 			CatList10 = new List<CStar>();
-			foreach (CStar s_loopVariable in TransformedCat) {
-				s = s_loopVariable;
+			foreach (CStar s in TransformedCat) {
 				CatList10.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
@@ -508,9 +485,7 @@ namespace AutoCal
 			List<CStar> CooMatched = new List<CStar>();
 			List<CStar> CatMatched = new List<CStar>();
 			
-			foreach (int[] i_loopVariable in Matches_I_Hope) {
-				int[] i = i_loopVariable;
-				
+			foreach (int[] i in Matches_I_Hope) {
 				CooMatched.Add(new CStar(CooList.Data[i[0]].X, CooList.Data[i[0]].Y, CooList.Data[i[0]].M, CooList.Data[i[0]].ID));
 				// I_Hope is CooList X TransformedCat
 				CatMatched.Add(new CStar(TransformedCat[i[1]].X, TransformedCat[i[1]].Y, TransformedCat[i[1]].M, TransformedCat[i[1]].ID));
@@ -519,12 +494,10 @@ namespace AutoCal
 			CooList11 = new List<CStar>();
 			CatList11 = new List<CStar>();
 			
-			foreach (CStar s_loopVariable in CooMatched) {
-				s = s_loopVariable;
+			foreach (CStar s in CooMatched) {
 				CooList11.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s_loopVariable in CatMatched) {
-				s = s_loopVariable;
+			foreach (CStar s in CatMatched) {
 				CatList11.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
