@@ -170,7 +170,7 @@ namespace AutoCal
 				FlippedCat.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
-			// These copies are sorted the same way CatList.Data will be at 927. The step-3 flip
+			// These copies are sorted the same way CatList.Data is below. The step-3 flip
 			// depends on that shared order.
 			FlippedCat.Sort((i, j) => i.M[iMagIndex].MagValue.CompareTo(j.M[iMagIndex].MagValue));
 			
@@ -301,7 +301,7 @@ namespace AutoCal
 			}
 			
 			if (bFlip) {
-				// This mirror uses the frame list's X range, while the full-list flip at 1064 uses
+				// This mirror uses the frame list's X range, while the full-list flip in step 3 uses
 				// the catalogue's range.
 				double tMaxMin = CooList.Data.Max(i => i.X) + CooList.Data.Min(i => i.X);
 				
@@ -357,7 +357,7 @@ namespace AutoCal
 				for (n = 0; n < CatList.Data.Count; n++) { // Flipped in reverse order to generate new sorted list
 					// FlippedCat was copied and sorted by the same catalogue magnitude before any
 					// flipping, so index n should name the same star in both lists. Reading X from
-					// these pre-flip copies keeps stars already mirrored at 1025 from being
+					// these pre-flip copies keeps stars already mirrored in step 2 from being
 					// mirrored twice.
 					CatList.Data[n].X = MaxMin - FlippedCat[n].X;
 				}
@@ -415,27 +415,25 @@ namespace AutoCal
 			Cat_Matched = new List<CStar>();
 			
 			foreach (int[] i in Matches_I_Hope) {
-				// By content, Cat_Matched gets the frame star and Coo_Matched the transformed
-				// catalogue star. The least-squares call at 1135 therefore receives them in
-				// frame-then-catalogue order.
-				Cat_Matched.Add(CooList.Data[i[0]]); // We only need to store the matched objects
-				Coo_Matched.Add(TransformedCat[i[1]]);
+				// The least-squares call below receives them in frame-then-catalogue order.
+				Coo_Matched.Add(CooList.Data[i[0]]); // We only need to store the matched objects
+				Cat_Matched.Add(TransformedCat[i[1]]);
 			}
 			
 			CooList9 = new List<CStar>();
 			CatList9 = new List<CStar>();
 			
-			foreach (CStar s in Cat_Matched) {
+			foreach (CStar s in Coo_Matched) {
 				CooList9.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
-			foreach (CStar s in Coo_Matched) {
+			foreach (CStar s in Cat_Matched) {
 				CatList9.Add(new CStar(s.X, s.Y, s.M, s.ID));
 			}
 			
 			sInfo += "* Calculating new transformation based on matched stars\n";
 			rtbInfo.Text = sInfo;
 			
-			LeastSqs = Utils.LeastSquares(Cat_Matched, Coo_Matched);  // Frame and catalogue
+			LeastSqs = Utils.LeastSquares(Coo_Matched, Cat_Matched);  // Frame and catalogue
 			
 			sInfo += "  Magnification: " + (Math.Sqrt(LeastSqs[2] * LeastSqs[2] + LeastSqs[3] * LeastSqs[3])).ToString("F3") + "\n";
 			sInfo += "  Rotation: " + (Math.Atan2(LeastSqs[3], LeastSqs[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
@@ -682,7 +680,7 @@ namespace AutoCal
 		private void btnNew_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show("Restart?", "Restart", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes) {
-				// Restart needs confirmation, and Yes is the default button. Exit at 1369 defaults
+				// Restart needs confirmation, and Yes is the default button. Exit below defaults
 				// to No.
 				Application.Restart();
 			}
