@@ -30,7 +30,7 @@ namespace AutoCal
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CfrmResults));
             this.rtbInfo = new System.Windows.Forms.RichTextBox();
-            this.pnlGraph = new System.Windows.Forms.Panel();
+            this.pnlImage = new System.Windows.Forms.Panel();
             this.grpAutoCal = new System.Windows.Forms.GroupBox();
             this.btnEditPlot = new System.Windows.Forms.Button();
             this.grpAutoCalResults = new System.Windows.Forms.GroupBox();
@@ -97,14 +97,14 @@ namespace AutoCal
             this.rtbInfo.TabIndex = 7;
             this.rtbInfo.Text = "";
             // 
-            // pnlGraph
+            // pnlImage
             // 
-            this.pnlGraph.BackColor = System.Drawing.SystemColors.Control;
-            this.pnlGraph.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pnlGraph.Location = new System.Drawing.Point(6, 19);
-            this.pnlGraph.Name = "pnlGraph";
-            this.pnlGraph.Size = new System.Drawing.Size(400, 400);
-            this.pnlGraph.TabIndex = 9;
+            this.pnlImage.BackColor = System.Drawing.SystemColors.Control;
+            this.pnlImage.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.pnlImage.Location = new System.Drawing.Point(6, 19);
+            this.pnlImage.Name = "pnlImage";
+            this.pnlImage.Size = new System.Drawing.Size(400, 400);
+            this.pnlImage.TabIndex = 9;
             // 
             // grpAutoCal
             // 
@@ -561,7 +561,7 @@ namespace AutoCal
             // grpFitsImage
             // 
             this.grpFitsImage.BackColor = System.Drawing.Color.PeachPuff;
-            this.grpFitsImage.Controls.Add(this.pnlGraph);
+            this.grpFitsImage.Controls.Add(this.pnlImage);
             this.grpFitsImage.Controls.Add(this.grpPlot);
             this.grpFitsImage.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.grpFitsImage.Location = new System.Drawing.Point(12, 243);
@@ -674,7 +674,7 @@ namespace AutoCal
         #endregion
 
         private System.Windows.Forms.RichTextBox rtbInfo;
-        public System.Windows.Forms.Panel pnlGraph;
+        public System.Windows.Forms.Panel pnlImage;
         private System.Windows.Forms.GroupBox grpAutoCal;
         private System.Windows.Forms.Label lbl1;
         private System.Windows.Forms.Label lblMuSigmaOriginal;

@@ -49,10 +49,10 @@ namespace AutoCal
 			dlgSave = _dlgSave;
 			
 			// Sized to match the panel that shows the image.
-			bmpSave = new Bitmap(pnlGraph.Width, pnlGraph.Height);
+			bmpSave = new Bitmap(pnlImage.Width, pnlImage.Height);
 			
 			// The image is drawn before AutoCal so the panel already shows it while matching runs.
-			CFits.DisplayFits(CurrentFITS.Data, pnlGraph);
+			CFits.DisplayFits(CurrentFITS.Data, pnlImage);
 			
 			AutoCal();
 		}
@@ -548,84 +548,84 @@ namespace AutoCal
 		private void btnReplot_Click(object sender, EventArgs e)
 		{
 			// Clear the panel
-			pnlGraph = CPlots.ClearPanel(pnlGraph, CurrentFITS.Bmp, this);
+			pnlImage = CPlots.ClearPanel(pnlImage, CurrentFITS.Bmp, this);
 			// ClearPanel returns the panel, which then has to be placed back inside the image
 			// group box.
-			pnlGraph.Parent = grpFitsImage; // Because for some reason we clear it and reset the parents.
+			pnlImage.Parent = grpFitsImage; // Because for some reason we clear it and reset the parents.
 			
 			if (chkCoo1.Checked) {
 				// Frame original
-				CPlots.PlotStars(pnlGraph, CooList1, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList1, Color.Yellow, '+');
 			}
 			if (chkCoo2.Checked) {
 				// Frame doubles removed
-				CPlots.PlotStars(pnlGraph, CooList2, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList2, Color.Yellow, '+');
 			}
 			if (chkCoo3.Checked) {
 				// Frame trimmed
-				CPlots.PlotStars(pnlGraph, CooList3, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList3, Color.Yellow, '+');
 			}
 			if (chkCoo4.Checked) {
 				// Frame matching stars
-				CPlots.PlotStars(pnlGraph, CooList4, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList4, Color.Yellow, '+');
 			}
 			if (chkCoo5.Checked) {
 				// Frame matching stars with transformation
-				CPlots.PlotStars(pnlGraph, CooList9, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList9, Color.Yellow, '+');
 			}
 			if (chkCoo6.Checked) {
 				// Frame matching stars fine calibration
-				CPlots.PlotStars(pnlGraph, CooList11, Color.Yellow, '+');
+				CPlots.PlotStars(pnlImage, CooList11, Color.Yellow, '+');
 			}
 			
 			if (chkCat1.Checked) {
 				// Catalogue original
-				CPlots.PlotStars(pnlGraph, CatList1, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList1, Color.Red, '+');
 			}
 			if (chkCat2.Checked) {
 				// Catalogue doubles removed
-				CPlots.PlotStars(pnlGraph, CatList2, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList2, Color.Red, '+');
 			}
 			if (chkCat3.Checked) {
 				// Catalogue trimmed
-				CPlots.PlotStars(pnlGraph, CatList3, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList3, Color.Red, '+');
 			}
 			if (chkCat4.Checked) {
 				// Catalogue matching
-				CPlots.PlotStars(pnlGraph, CatList4, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList4, Color.Red, '+');
 			}
 			if (chkCat5.Checked) {
 				// Catalogue matching flipped
-				CPlots.PlotStars(pnlGraph, CatList5, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList5, Color.Red, '+');
 			}
 			if (chkCat6.Checked) {
 				// Catalogue trimmed transformed
-				CPlots.PlotStars(pnlGraph, CatList6, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList6, Color.Red, '+');
 			}
 			if (chkCat7.Checked) {
 				// Catalogue flipped
-				CPlots.PlotStars(pnlGraph, CatList7, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList7, Color.Red, '+');
 			}
 			if (chkCat8.Checked) {
 				// Catalogue transformed
-				CPlots.PlotStars(pnlGraph, CatList8, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList8, Color.Red, '+');
 			}
 			if (chkCat9.Checked) {
 				// Catalogue matching stars
-				CPlots.PlotStars(pnlGraph, CatList9, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList9, Color.Red, '+');
 			}
 			if (chkCat10.Checked) {
 				// Catalogue finally transformed
-				CPlots.PlotStars(pnlGraph, CatList10, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList10, Color.Red, '+');
 			}
 			if (chkCat11.Checked) {
 				// Catalogue matching stars fine calibration
-				CPlots.PlotStars(pnlGraph, CatList11, Color.Red, '+');
+				CPlots.PlotStars(pnlImage, CatList11, Color.Red, '+');
 			}
 			
 			// Must be done last otherwise it's covered
 			if (chkCoo1.Checked || chkCoo2.Checked || chkCoo3.Checked || chkCoo4.Checked || chkCoo5.Checked || chkCoo6.Checked) {
-				using (var g = pnlGraph.CreateGraphics()) {
+				using (var g = pnlImage.CreateGraphics()) {
 					g.DrawString("+ Frame stars", SystemFonts.DefaultFont, Brushes.Yellow, new PointF(10, 10));
 					if (chkCat1.Checked || chkCat2.Checked || chkCat3.Checked || chkCat4.Checked || chkCat5.Checked || chkCat6.Checked ||
 					    chkCat7.Checked || chkCat8.Checked || chkCat9.Checked || chkCat10.Checked || chkCat11.Checked) {
@@ -634,7 +634,7 @@ namespace AutoCal
 				}
 			} else if (chkCat1.Checked || chkCat2.Checked || chkCat3.Checked || chkCat4.Checked || chkCat5.Checked || chkCat6.Checked ||
 			           chkCat7.Checked || chkCat8.Checked || chkCat9.Checked || chkCat10.Checked || chkCat11.Checked) {
-				using (var g = pnlGraph.CreateGraphics()) {
+				using (var g = pnlImage.CreateGraphics()) {
 					g.DrawString("+ Catalogue stars", SystemFonts.DefaultFont, Brushes.Red, new PointF(10, 10));
 				}
 			}
@@ -663,12 +663,12 @@ namespace AutoCal
 			dlgSave.DefaultExt = "bmp";
 			dlgSave.AddExtension = true;
 			
-			Bitmap bmp = new Bitmap(pnlGraph.Width, pnlGraph.Height);
+			Bitmap bmp = new Bitmap(pnlImage.Width, pnlImage.Height);
 			using (Graphics g = Graphics.FromImage(bmp)) {
-				Point WindowPosition = pnlGraph.PointToScreen(new Point(0, 0));
+				Point WindowPosition = pnlImage.PointToScreen(new Point(0, 0));
 				// This copies the panel as it is on screen, so it must be visible and not covered
 				// when the button is pressed.
-				g.CopyFromScreen(WindowPosition.X, WindowPosition.Y, 0, 0, new Size(pnlGraph.Width, pnlGraph.Height));
+				g.CopyFromScreen(WindowPosition.X, WindowPosition.Y, 0, 0, new Size(pnlImage.Width, pnlImage.Height));
 			}
 			
 			if (dlgSave.ShowDialog() == DialogResult.OK) {

@@ -187,20 +187,20 @@ namespace AutoCal.Tests
                 CfrmResults frm = Ui.Calibrate("catalogue.csv");
                 Ui.Find<CheckBox>(frm, "chkCat11").Checked = false;
                 Ui.Click(frm, "btnReplot");
-                Assert.Equal(0, CountColour(Screen(frm.pnlGraph), Color.Red));
-                Assert.True(CountColour(Screen(frm.pnlGraph), Color.Yellow) > 100);
+                Assert.Equal(0, CountColour(Screen(frm.pnlImage), Color.Red));
+                Assert.True(CountColour(Screen(frm.pnlImage), Color.Yellow) > 100);
 
                 Ui.Find<CheckBox>(frm, "chkCoo6").Checked = false;
                 Ui.Find<CheckBox>(frm, "chkCat1").Checked = true;
                 Ui.Click(frm, "btnReplot");
-                Assert.True(CountColour(Screen(frm.pnlGraph), Color.Red) > 100);
-                Assert.Equal(0, CountColour(Screen(frm.pnlGraph), Color.Yellow));
+                Assert.True(CountColour(Screen(frm.pnlImage), Color.Red) > 100);
+                Assert.Equal(0, CountColour(Screen(frm.pnlImage), Color.Yellow));
 
                 // The image fills the panel as the lists are mapped onto it: frame star 3, at
                 // (8.499, 56.037), shows bright where its marker goes.
                 Ui.Find<CheckBox>(frm, "chkCat1").Checked = false;
                 Ui.Click(frm, "btnReplot");
-                Bitmap shot = Screen(frm.pnlGraph);
+                Bitmap shot = Screen(frm.pnlImage);
                 Assert.True(shot.GetPixel((int)(8.499 * shot.Width / 128), (int)(shot.Height - 56.037 * shot.Height / 128)).R > 100);
             });
         }
@@ -232,7 +232,7 @@ namespace AutoCal.Tests
                 Ui.Click(frm, "btnSaveFits");
                 using (Bitmap bmp = new Bitmap(sPath))
                 {
-                    Assert.Equal(frm.pnlGraph.Size, bmp.Size);
+                    Assert.Equal(frm.pnlImage.Size, bmp.Size);
                     Assert.True(CountColour(bmp, Color.Red) > 100);
                 }
             });
