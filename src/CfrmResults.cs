@@ -88,8 +88,8 @@ namespace AutoCal
 			// Flip
 			bool bFlip;
 			
-			// Discrepancy vector
-			double[] Discrepancy;
+			// Provisional least squares vector
+			double[] ProvisionalLeastSqs;
 			
 			// Transformed trimmed catalogue
 			List<CStar> TransformedTrimmedCat;
@@ -98,7 +98,7 @@ namespace AutoCal
 			List<CStar> TransformedCat;
 			
 			// Least squares vector
-			double[] LeastSqs = new double[4];
+			double[] LeastSqs;
 			
 			// Flipped for full list match
 			double MaxMin;
@@ -273,7 +273,7 @@ namespace AutoCal
 			
 			// Whether the lists are mirrored is decided from the first remaining triangle match
 			// only. Sense 's' means not flipped.
-			bFlip = (Matches[0].Sense == 's' ? false : true);
+			bFlip = Matches[0].Sense != 's';
 			if (bFlip) {
 				sInfo += "* Lists are flipped relative to one another\n\n";
 			} else {
@@ -320,17 +320,17 @@ namespace AutoCal
 			}
 			
 			sInfo += "* Calculating the provisional Least Squares transformation\n";
-			Discrepancy = Utils.LeastSquares(MatchedStars1, MatchedStars2); // Frame and catalogue
+			ProvisionalLeastSqs = Utils.LeastSquares(MatchedStars1, MatchedStars2); // Frame and catalogue
 			
 			// Items 2 and 3 of the result act as a·cos and a·sin of the scaled rotation. For
 			// example, 0.8 and 0.6 give magnification 1.000 and rotation 36.870°; Atan2 gives the
 			// full -180° to +180°.
-			sInfo += "  Magnification: " + (Math.Sqrt(Discrepancy[2] * Discrepancy[2] + Discrepancy[3] * Discrepancy[3])).ToString("F3") + "\n";
-			sInfo += "  Rotation: " + (Math.Atan2(Discrepancy[3], Discrepancy[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
+			sInfo += "  Magnification: " + (Math.Sqrt(ProvisionalLeastSqs[2] * ProvisionalLeastSqs[2] + ProvisionalLeastSqs[3] * ProvisionalLeastSqs[3])).ToString("F3") + "\n";
+			sInfo += "  Rotation: " + (Math.Atan2(ProvisionalLeastSqs[3], ProvisionalLeastSqs[2]) * 180 / Math.PI).ToString("F3") + "°\n\n";
 			
 			sInfo += "* Transforming trimmed catalogue list to frame coordinate system\n\n";
 			
-			TransformedTrimmedCat = Utils.Transform(MatchedStars2, Discrepancy);
+			TransformedTrimmedCat = Utils.Transform(MatchedStars2, ProvisionalLeastSqs);
 			
 			CatList6 = new List<CStar>();
 			foreach (CStar s in TransformedTrimmedCat) {
@@ -348,7 +348,7 @@ namespace AutoCal
 			
 			// Unflipped lists take the provisional transform of step 2; flipped ones are refitted
 			// below.
-			LeastSqs = Discrepancy;
+			LeastSqs = ProvisionalLeastSqs;
 			if (bFlip) {
 				// Adding max and min X and subtracting each X mirrors the list inside its own
 				// range. For example, with min 10 and max 500, MaxMin is 510, so x = 10 becomes
