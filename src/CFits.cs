@@ -134,23 +134,21 @@ namespace AutoCal
         {
             // The data array is taken as a jagged array of float rows; the "as float[]" casts
             // below give null, and then a NullReferenceException, for any other pixel type.
-            Array data1 = (Array)_hdu.Data.DataArray;
-            Array data2 = ((Array)data1);
+            Array data = (Array)_hdu.Data.DataArray;
 
             #region Convert Data from Array to List
 
-            List<float> FitsValues2 = new List<float>();
+            List<float> FitsValues = new List<float>();
             float fMin = 0, fMax = 255;
 
             int i;
-            for (i = 0; i < data1.Length; i++)
+            for (i = 0; i < data.Length; i++)
             {
-                float[] row = (data2.GetValue(i) as float[]);
+                float[] row = (data.GetValue(i) as float[]);
 
                 foreach (float value in row)
                 {
-                    float uint16Val = (float)value;
-                    FitsValues2.Add(uint16Val);
+                    FitsValues.Add(value);
                     if (value < fMin) fMin = value;
                     if (value > fMax) fMax = value;
                 }
@@ -159,18 +157,17 @@ namespace AutoCal
             #endregion
 
             #region Convert List to Image
-            // Width counts rows and Height counts values per row, so the bitmap is built as
-            // (Height, Width) to make one row of data one bitmap row, and Height is the image's
-            // display width.
-            int Width = data1.Length;
-            int Height = (data2.GetValue(0) as float[]).Length;
-            CfrmMain.CurrentFITS.DisplayWidth = Height;
-            CfrmMain.CurrentFITS.DisplayHeight = Width;
+            // The bitmap is built as (iRowLength, iNumRows) to make one row of data one bitmap
+            // row, and the row length is the image's display width.
+            int iNumRows = data.Length;
+            int iRowLength = (data.GetValue(0) as float[]).Length;
+            CfrmMain.CurrentFITS.DisplayWidth = iRowLength;
+            CfrmMain.CurrentFITS.DisplayHeight = iNumRows;
 
-            Bitmap bitmapimg = new Bitmap(Height, Width,
+            Bitmap bitmapimg = new Bitmap(iRowLength, iNumRows,
                      System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             System.Drawing.Imaging.BitmapData bitmapdata = bitmapimg.LockBits(
-            new Rectangle(0, 0, Height, Width),
+            new Rectangle(0, 0, iRowLength, iNumRows),
                     System.Drawing.Imaging.ImageLockMode.WriteOnly,
                     bitmapimg.PixelFormat);
             // Four bytes per pixel with no row padding, since a 32 bpp row is always a multiple of
@@ -178,19 +175,18 @@ namespace AutoCal
             int byteCount = bitmapdata.Width * bitmapdata.Height * 4;
             byte[] pixvals32 = new byte[byteCount];
             int ptr = 0;
-            foreach (float FITSvalue in FitsValues2)
+            foreach (float FITSvalue in FitsValues)
             {
-                float pixelTemp = (float)FITSvalue;
                 // Values within 0-255 are used as grey levels as they stand; an image that goes
                 // beyond that range is scaled linearly into it, so 16-bit data does not wrap.
-                byte pixelVal = (byte)((pixelTemp - fMin) * 255 / (fMax - fMin));
+                byte pixelVal = (byte)((FITSvalue - fMin) * 255 / (fMax - fMin));
 
                 // GDI+ stores 32 bpp pixels as blue, green, red, then the fourth byte; setting all
                 // three colour bytes the same gives grey.
                 pixvals32[ptr + 2] = pixelVal;
                 pixvals32[ptr + 1] = pixelVal;
                 pixvals32[ptr] = pixelVal;
-                pixvals32[ptr + 3] = (byte)0; // Alpha Value
+                pixvals32[ptr + 3] = 0; // Alpha Value
                 ptr += 4;
 
             }
