@@ -1,5 +1,3 @@
-#pragma warning disable CS0219
-
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +24,7 @@ namespace AutoCal
             if (iDF < 1)
                 return double.NaN;
             double dT = 0;
-            // Fills the static matrices that line 37 reads.
+            // Fills the static matrices that the prediction variance below reads.
             GenerateMatrices(lstGraph, _dTargetMag);
 
             double dSumRes = 0;
@@ -42,13 +40,12 @@ namespace AutoCal
             using (StreamReader sr = new StreamReader(Application.StartupPath + "\\Ttables\\95percent.txt"))
             {
                 double t1 = 0; double t2 = 0; 
-                int k = 0; double k0 = 0;
+                int k = 0;
                 // Rows are "df<TAB>t" in rising df order. Reading stops at the first row with df
                 // >= iDF, or at end of file, where the last t is used.
                 while (!(k >= iDF || sr.EndOfStream))
                 {
                     string[] line = sr.ReadLine().Split('\t');
-                    k0 = k;
                     k = int.Parse(line[0]);
                     t2 = t1;
                     t1 = double.Parse(line[1]);
@@ -59,10 +56,7 @@ namespace AutoCal
                 }
             }
 
-            double d = (double)Math.Round(dR * dT, 2);
-
-            
-            return d;
+            return Math.Round(dR * dT, 2);
         }
 
         public static void GenerateMatrices(List<CGraphData> _lstGrph, double _dTargetMag)
