@@ -14,25 +14,25 @@ namespace AutoCal
                                            //representation of data.((Though at the moment matrix arithmetic is still not 
                                            // versatile enough!)).
                                            
-        double [,] gw;
-        int gx, gy;
+        double [,] m_dData;
+        int m_iRows, m_iColumns;
 
         public double [,] Data
             {
-            get                                       { return gw;}
-            set                                       {gw=value;}
+            get                                       { return m_dData;}
+            set                                       {m_dData=value;}
             }
 
         public int Rows
             {
-            get                                       {return gx; }
-            set                                       {gx=value; }
+            get                                       {return m_iRows; }
+            set                                       {m_iRows=value; }
             }
 
         public int Columns
             {
-            get                                     { return gy; }
-            set                                      {gy=value; }
+            get                                     { return m_iColumns; }
+            set                                      {m_iColumns=value; }
             }
             /* Class contructors*/
         public CMatrix(double [,] A)
