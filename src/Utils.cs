@@ -97,9 +97,6 @@ namespace AutoCal
         //Uses least squares algorithm to obtain constants A, B, C, D to map the contro points
         public static double[] LeastSquares(List<CStar> _Reference, List<CStar> _Transform)
         {
-            // Create a temporary List of Stars
-            List<CStar> lstTemp = new List<CStar>();
-
             double n;
             double sum1, sum2, sum3, sum4;
             double sum5, sum6, sum7, sum8;
@@ -164,14 +161,12 @@ namespace AutoCal
             List<int[]> tempPairList = new List<int[]>();
 
             // Create Star lists
-            foreach (CStar i in _List1)
+            foreach (CStar star1 in _List1)
             {
-                CStar star1 = i;
                 List<CStar> storeList = new List<CStar>();
 
-                foreach (CStar j in _List2)
+                foreach (CStar star2 in _List2)
                 {
-                    CStar star2 = j;
                     // All stars in _List2 within _dMaxDist become candidates for each star in
                     // _List1.
                     if (Utils.StarDistance(star1, star2) <= _dMaxDist)
@@ -287,7 +282,7 @@ namespace AutoCal
                 double dMinDistance2 = _List1.Min(t => Utils.StarDistance(t, star2));
                 int iPos2 = _List1.FindIndex(t => Utils.StarDistance(t, star2) == dMinDistance2);
 
-                bool isweiger = dMinDistance < _dMaxDist;
+                bool isWithinMaxDist = dMinDistance < _dMaxDist;
 
                 // Uses the index of star1 within _List1, which matches iPos2 only for mutual
                 // closest pairs.
@@ -296,7 +291,7 @@ namespace AutoCal
                     // The returned pair holds indices, not IDs, and is recorded only inside
                     // _dMaxDist.
                     storeList.Remove(star2);
-                    if (isweiger)
+                    if (isWithinMaxDist)
                         tempPairList.Add(new int[] { iPos2, iPos1 });
                 }
             }
