@@ -336,11 +336,11 @@ namespace AutoCal
             LineColour = Color.Black;
             SelectColour = Color.FromArgb(128, 0, 0, 196);
             pointBrush = new SolidBrush(DotColour);
-            // recPlot must exist before getLabelPostns, which centres the axis labels on it.
+            // recPlot must exist before getLabelPositions, which centres the axis labels on it.
             recPlot = new Rectangle(iLeftBorder, iTopBorder, Width - iLeftBorder - iRightBorder, Height - iTopBorder - iBottomBorder);
             base.OnLoad(e);
             PointSize = 2;
- 	        getLabelPostns();
+ 	        getLabelPositions();
         }
 
         #endregion
@@ -464,15 +464,15 @@ namespace AutoCal
         {
             // One marker per whole magnitude including both ends. Range 10..14 gives 5 markers,
             // 101 px apart on a 404 px plot.
-            int xigap = iMaxX - iMinX + 1;
-            int yigap = iMaxY - iMinY + 1;
-            iXmarkers = new int[xigap];
-            iYmarkers = new int[yigap];
+            int iXmarkerCount = iMaxX - iMinX + 1;
+            int iYmarkerCount = iMaxY - iMinY + 1;
+            iXmarkers = new int[iXmarkerCount];
+            iYmarkers = new int[iYmarkerCount];
 
-            for (int i = 0; i < xigap; i++)
-                iXmarkers[i] = (int)Math.Round((iLeftBorder + ((i) / (xigap - 1.0)) * (recPlot.Width)));
-            for (int i = 0; i < yigap; i++)
-                iYmarkers[i] = (int)Math.Round((iTopBorder + ((i) / (yigap - 1.0)) * (recPlot.Height)));
+            for (int i = 0; i < iXmarkerCount; i++)
+                iXmarkers[i] = (int)Math.Round((iLeftBorder + ((i) / (iXmarkerCount - 1.0)) * (recPlot.Width)));
+            for (int i = 0; i < iYmarkerCount; i++)
+                iYmarkers[i] = (int)Math.Round((iTopBorder + ((i) / (iYmarkerCount - 1.0)) * (recPlot.Height)));
         }
 
         /// <summary>
@@ -480,16 +480,16 @@ namespace AutoCal
         /// </summary>
         private void getMarkerValues()
         {
-            int xigap = iXmarkers.Length;
-            int yigap = iYmarkers.Length;
-            sXmarkVals = new string[xigap];
-            sYmarkVals = new string[yigap];
-            double xgap = (iMaxX - iMinX) / (xigap - 1.0);
-            double ygap = (iMaxY - iMinY) / (yigap - 1.0);
+            int iXmarkerCount = iXmarkers.Length;
+            int iYmarkerCount = iYmarkers.Length;
+            sXmarkVals = new string[iXmarkerCount];
+            sYmarkVals = new string[iYmarkerCount];
+            double xgap = (iMaxX - iMinX) / (iXmarkerCount - 1.0);
+            double ygap = (iMaxY - iMinY) / (iYmarkerCount - 1.0);
 
-            for (int i = 0; i < xigap; i++)
+            for (int i = 0; i < iXmarkerCount; i++)
                 sXmarkVals[i] = ((iMinX + (i) * xgap).ToString("F0"));
-            for (int i = 0; i < yigap; i++)
+            for (int i = 0; i < iYmarkerCount; i++)
                 sYmarkVals[i] = ((iMinY + (i) * ygap).ToString("F0"));
 
             // X labels are reversed to match the horizontal mirror applied to the data, so the
@@ -561,12 +561,12 @@ namespace AutoCal
         /// <summary>
         /// Finds the location of the axis name labels
         /// </summary>
-        private void getLabelPostns()
+        private void getLabelPositions()
         {
             using (Graphics g = CreateGraphics())
             {
                 float middle = (float)(iLeftBorder + (recPlot.Width / 2.0));
-                float mider = (float)(iTopBorder + (recPlot.Height / 2.0));
+                float middleY = (float)(iTopBorder + (recPlot.Height / 2.0));
                 mSize = g.MeasureString("m", fLabel);
                 SizeF xSubSize = g.MeasureString("instrumental", fSub);
                 SizeF ySubSize = g.MeasureString("catalogue", fSub);
@@ -575,7 +575,7 @@ namespace AutoCal
                 iXlblPos = (int)Math.Round((middle - (xLabelWidth / 2.0)));
                 // Negative because the text is drawn after RotateTransform(-90), which maps
                 // drawing x to screen -y. This centres the rotated label vertically on the plot.
-                iYlblPos = -(int)Math.Round((mider + (yLabelWidth / 2.0)));
+                iYlblPos = -(int)Math.Round((middleY + (yLabelWidth / 2.0)));
             }
         }
 
@@ -823,10 +823,10 @@ namespace AutoCal
                 x = Width - iRightBorder - x + iLeftBorder;
                 y = Height - y;
 
-                double dDistt = Math.Sqrt((e.X - x) * (e.X - x) + (e.Y - y) * (e.Y - y));
-                if (dDistt < dDist)
+                double dPointDist = Math.Sqrt((e.X - x) * (e.X - x) + (e.Y - y) * (e.Y - y));
+                if (dPointDist < dDist)
                 {
-                    dDist = dDistt;
+                    dDist = dPointDist;
                     cClickedPoint = p;
                 }
             }
