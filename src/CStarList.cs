@@ -43,7 +43,7 @@ namespace AutoCal
             // star is needed.
             double dXSize = (_InputList.Data.Max(i => i.X) - _InputList.Data.Min(i => i.X)); //the maximum X pixel - the minimum X pixel
             double dYSize = (_InputList.Data.Max(i => i.Y) - _InputList.Data.Min(i => i.Y)); //same for Y
-            double dDist; //hold distance variables
+            int iCountBefore; //the list's count before each removal
             foreach (CStar s in _InputList.Data)
             {
                 // The stars are copied into a new list, so removing from it never changes the
@@ -61,16 +61,13 @@ namespace AutoCal
             //go through each star in the original list
             foreach (CStar s in _InputList.Data)
             {
-                // dDist and dXSize are reused here to hold list counts before and after the
-                // removal.
-                dDist = newList.Count;
+                iCountBefore = newList.Count;
                 // Removes every other star closer than the limit to s, and never s itself. Stars
                 // already dropped still act as s, so their neighbours are dropped too.
                 newList.RemoveAll(i => (Utils.StarDistance(s, i) < dLimit && i.ID != s.ID));
-                dXSize = newList.Count;
 
                 //check that the list is decreasing each time (not removing the star itself, for example)
-                if (dDist != dXSize)
+                if (iCountBefore != newList.Count)
                 {
                     // When s had a close neighbour, s is dropped as well, so both stars of a close
                     // pair leave the list.
