@@ -211,7 +211,7 @@ namespace AutoCal
                 g.ScaleTransform(1.0F, -1.0F);
                 // After the flip, y runs upward from the panel bottom, so star Y coordinates are
                 // measured from the bottom of the image.
-                g.TranslateTransform(0.0F, (float)(_pnl.DisplayRectangle.Height * -1));
+                g.TranslateTransform(0.0F, _pnl.DisplayRectangle.Height * -1);
 
                 // Multiplicative factors linking stations' positional data ('_pnl.DisplayRectangle.Height' and '_pnl.DisplayRectangle.Width') to panel display co-ordinates
                 double dLink_Y = (double)_pnl.DisplayRectangle.Height / (double)CfrmMain.CurrentFITS.DisplayHeight;
@@ -249,7 +249,7 @@ namespace AutoCal
 
             // Redefine coordinate scale so that origin is at the bottom-left of the source field, with y pointing upwards
             g.ScaleTransform(1.0F, -1.0F);
-            g.TranslateTransform(0.0F, (float)(_pnl.DisplayRectangle.Height * -1));
+            g.TranslateTransform(0.0F, _pnl.DisplayRectangle.Height * -1);
 
             // Multiplicative factors linking stations' positional data (e.g. '_pnl.DisplayRectangle.Height') to source field display co-ordinates
             double dLink_Y = (double)_pnl.DisplayRectangle.Height / (double)CfrmMain.CurrentFITS.DisplayHeight;
@@ -496,7 +496,7 @@ namespace AutoCal
 
                 // Draw Best Fit Line
                 g.ScaleTransform(1.0F, -1.0F);
-                g.TranslateTransform(0.0F, (float)(_pnl.Height * -1));
+                g.TranslateTransform(0.0F, _pnl.Height * -1);
 
                 // Get size of magnitude data point in legend to be drawn
                 SizeF sfMark = g.MeasureString("*", SystemFonts.DefaultFont);
@@ -535,8 +535,8 @@ namespace AutoCal
                 // slope 1, intercept 0 and ranges x 10..15, y 12..20, the line meets x=xMin at
                 // y=10 (outside) and x=xMax at y=15 (inside). It meets y=yMin at x=12 (inside) and
                 // y=yMax at x=20 (outside), so it runs from (12,12) to (15,15).
-                if (dSlope * (double)xMin + dIntercept >= yMin && dSlope * (double)xMin + dIntercept <= yMax) fSlopePos_xMinIntersect = true;
-                if (dSlope * (double)xMax + dIntercept >= yMin && dSlope * (double)xMax + dIntercept <= yMax) fSlopePos_xMaxIntersect = true;
+                if (dSlope * xMin + dIntercept >= yMin && dSlope * xMin + dIntercept <= yMax) fSlopePos_xMinIntersect = true;
+                if (dSlope * xMax + dIntercept >= yMin && dSlope * xMax + dIntercept <= yMax) fSlopePos_xMaxIntersect = true;
                 // These two tests divide by dSlope. With a slope of zero the quotient is infinite
                 // or NaN, so neither comparison holds and only the x-edge crossings can place the
                 // line.
@@ -547,8 +547,8 @@ namespace AutoCal
                 // origin as the data points, in the flipped y-up frame. The "1" variants are the
                 // crossings with the y=yMin and y=yMax edges, where the pixel y is fixed at the
                 // bottom or top edge of the plot.
-                int iStart_X = iLeft, iStart_Y = (int)((dSlope * (double)xMin + dIntercept - yMin) * dMagStep_Y + iBottom), iStart_X1 = (int)(((yMin - dIntercept) / dSlope - (double)xMin) * dMagStep_X + iLeft), iStart_Y1 = iBottom;
-                int iEnd_X = _pnl.Width - iRight, iEnd_Y = (int)((dSlope * (double)xMax + dIntercept - yMin) * dMagStep_Y + iBottom), iEnd_X1 = (int)(((yMax - dIntercept) / dSlope - (double)xMin) * dMagStep_X + iLeft), iEnd_Y1 = _pnl.Height - iTop;
+                int iStart_X = iLeft, iStart_Y = (int)((dSlope * xMin + dIntercept - yMin) * dMagStep_Y + iBottom), iStart_X1 = (int)(((yMin - dIntercept) / dSlope - xMin) * dMagStep_X + iLeft), iStart_Y1 = iBottom;
+                int iEnd_X = _pnl.Width - iRight, iEnd_Y = (int)((dSlope * xMax + dIntercept - yMin) * dMagStep_Y + iBottom), iEnd_X1 = (int)(((yMax - dIntercept) / dSlope - xMin) * dMagStep_X + iLeft), iEnd_Y1 = _pnl.Height - iTop;
 
                 // The start is taken from the first crossing in the order xMin, yMin, xMax, yMax,
                 // and the end from the next one found. When the line passes exactly through a
