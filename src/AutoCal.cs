@@ -739,7 +739,7 @@ namespace AutoCal
     }
     #endregion // CStar class
 
-    #region PackedEvent class
+    #region GraphSelectEvent class
 
     /// <summary>
     /// Used to send graph selection results to parent form
@@ -765,5 +765,5 @@ namespace AutoCal
             this.SelectedPoints = _data;
         }
     }
-    #endregion // PackedEvent class
+    #endregion // GraphSelectEvent class
 }

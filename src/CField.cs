@@ -21,11 +21,11 @@ namespace AutoCal
         /// </summary>
         string m_sType;
         /// <summary>
-        /// Stores the start index of the field. Depreciated.
+        /// Stores the start index of the field. Deprecated.
         /// </summary>
         int m_iStart;
         /// <summary>
-        /// Stores the end index of the field. Depreciated.
+        /// Stores the end index of the field. Deprecated.
         /// </summary>
         int m_iEnd;
         /// <summary>
@@ -72,7 +72,7 @@ namespace AutoCal
             Number = _Number;
             // Only the exact, case-sensitive types "RA" and "Dec" are marked as indexable; "DEC"
             // or "ra" are not.
-            Indexed = Type == "RA" || Type == "Dec" ? true : false;
+            Indexed = Type == "RA" || Type == "Dec";
         }
         /// <summary>
         /// Constructor. Takes in the name, type, start and end index and sets private variables.
@@ -90,7 +90,7 @@ namespace AutoCal
             End = _End;
             // Same indexing rule as the other constructor, so both give the same flag for the same
             // type.
-            Indexed = Type == "RA" || Type == "Dec" ? true : false;
+            Indexed = Type == "RA" || Type == "Dec";
         }
     }
 }
