@@ -301,28 +301,28 @@ namespace AutoCal
         /// <summary>
         /// Get minimum and maximum values for the given magnitude pairs
         /// </summary>
-        /// <param name="g">Magnitude pairs</param>
+        /// <param name="_grpData">Magnitude pairs</param>
         /// <param name="onlySelected">Only process selected magnitude pairs</param>
         /// <param name="iMinX">Minimum X (catalogue) magnitude</param>
         /// <param name="iMaxX">Maximum X (catalogue) magnitude</param>
         /// <param name="iMinY">Minimum Y (instrumental) magnitude</param>
         /// <param name="iMaxY">Maximum Y (instrumental) magnitude</param>
-        public static void getRanges(List<CGraphData> g, bool onlySelected, out int iMinX, out int iMaxX, out int iMinY, out int iMaxY)
+        public static void getRanges(List<CGraphData> _grpData, bool onlySelected, out int iMinX, out int iMaxX, out int iMinY, out int iMaxY)
         {
             // Min and Max throw on an empty sequence. At least one pair, or one selected pair when
             // onlySelected is set, must exist. The floor and ceiling widen the range to whole
             // magnitudes, so 10.3..14.6 becomes 10..15.
             if (!onlySelected)
             {
-                iMinX = (int) Math.Floor(g.Min(i => i.X));
-                iMaxX = (int)Math.Ceiling(g.Max(i => i.X));
-                iMinY = (int)Math.Floor(g.Min(i => i.Y));
-                iMaxY = (int)Math.Ceiling(g.Max(i => i.Y));
+                iMinX = (int) Math.Floor(_grpData.Min(i => i.X));
+                iMaxX = (int)Math.Ceiling(_grpData.Max(i => i.X));
+                iMinY = (int)Math.Floor(_grpData.Min(i => i.Y));
+                iMaxY = (int)Math.Ceiling(_grpData.Max(i => i.Y));
             }
             else
             {
                 var query = new List<CGraphData>();
-                foreach(CGraphData d in g) if (d.Selected) query.Add(d);
+                foreach(CGraphData d in _grpData) if (d.Selected) query.Add(d);
 
                 iMinX = (int)Math.Floor(query.Min(i => i.X));
                 iMaxX = (int)Math.Ceiling(query.Max(i => i.X));
