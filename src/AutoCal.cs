@@ -412,11 +412,11 @@ namespace AutoCal
                     }
                 else
                 {
-                    int[] Temp = new int[11];
-                    for (int i = 1; i <= 11; i++)
+                    int[] Temp = new int[xN];
+                    for (int i = 1; i <= xN; i++)
                       Temp[i - 1] = (int)(xMin + (i - 1) * (xD / 10d));
 
-                    for (int i = 1; i <= 11; i++)
+                    for (int i = 1; i <= xN; i++)
                     {
                         string strLabel = Temp[i - 1].ToString().PadLeft(2);
                         SizeF sf = g.MeasureString(strLabel, fnt_normal);
@@ -435,11 +435,11 @@ namespace AutoCal
                     }
                 else
                 {
-                    int[] Temp = new int[11];
-                    for (int i = 1; i <= 11; i++)
+                    int[] Temp = new int[yN];
+                    for (int i = 1; i <= yN; i++)
                       Temp[i - 1] = (int)(yMin + (i - 1) * (yD / 10d));
 
-                    for (int i = 1; i <= 11; i++)
+                    for (int i = 1; i <= yN; i++)
                     {
                         string strLabel = Temp[i - 1].ToString().PadLeft(2);
                         SizeF sf = g.MeasureString(strLabel, fnt_normal);
